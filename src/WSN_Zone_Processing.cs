@@ -923,7 +923,7 @@ namespace WSN_O_Track
 				"Position files (*.txt)|*.txt|" +
 				"All files (*.*)|*.*" ;
 			this.openFileDialog1.ShowDialog();
-			temp=this.openFileDialog1.FileName;
+			temp=this.openFileDialog1.FileName.Replace('/','\\');
 			if (temp!="")
 			{
 				Graphics g= this.CreateGraphics();
@@ -1131,7 +1131,7 @@ namespace WSN_O_Track
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
 				folderBrowserDialog1.ShowDialog();
-				directoryPath=folderBrowserDialog1.SelectedPath;
+				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
 					StreamWriter sw = File.CreateText(directoryPath+"\\globaldef.h");
@@ -1248,7 +1248,7 @@ namespace WSN_O_Track
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
 				folderBrowserDialog1.ShowDialog();
-				directoryPath=folderBrowserDialog1.SelectedPath;
+				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
 					StreamWriter sw = File.CreateText(directoryPath+"\\globaldef.h");
@@ -1342,7 +1342,7 @@ namespace WSN_O_Track
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
 				folderBrowserDialog1.ShowDialog();
-				directoryPath=folderBrowserDialog1.SelectedPath;
+				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
 					StreamWriter sw = File.CreateText(directoryPath+"\\globaldef.h");
@@ -1455,7 +1455,7 @@ namespace WSN_O_Track
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
 				folderBrowserDialog1.ShowDialog();
-				directoryPath=folderBrowserDialog1.SelectedPath;
+				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
 					StreamWriter sw = File.CreateText(directoryPath+"\\globaldef.h");
@@ -1564,7 +1564,7 @@ namespace WSN_O_Track
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
 				folderBrowserDialog1.ShowDialog();
-				directoryPath=folderBrowserDialog1.SelectedPath;
+				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
 					StreamWriter sw = File.CreateText(directoryPath+"\\globaldef.h");
