@@ -187,8 +187,8 @@ namespace WSN_O_Track
 					if (i+xmax < xmax * ymax)
 						if (image[i+xmax].type == 0)
 							on_border =true;
-					// Frame test: top row, last row, and columns 1 and xmax - 1.
-					if (i/xmax == 0 || i%xmax == xmax - 1 || i%xmax == 1 || (i-(ymax - 1)*xmax < xmax) && i-(ymax - 1)*xmax >= 0) 
+					// Frame test: top row, last row, and columns 0 and xmax - 1.
+					if (i/xmax == 0 || i%xmax == xmax - 1 || i%xmax == 0 || (i-(ymax - 1)*xmax < xmax) && i-(ymax - 1)*xmax >= 0) 
 						on_border =true;
 					if (on_border)
 					{
@@ -973,16 +973,16 @@ namespace WSN_O_Track
 			return Math.Sqrt(Math.Pow(p1.X - p2.X, 2) + Math.Pow(p1.Y - p2.Y, 2));
 		}
 		/// <summary>
-		/// A distance of 0 doubles as "nothing chosen yet". With an empty area_Nodes a fresh Node
+		/// A distance of -1 means "nothing chosen yet". With an empty area_Nodes a fresh Node
 		/// is returned.
 		/// </summary>
 		private Node closest_node(Point p)
 		{
 			Node n = new Node();
-			double d = 0;
+			double d = -1;
 			foreach (Node n2 in area_Nodes)
 			{
-				if (d != 0)
+				if (d >= 0)
 				{
 					if (d > distance(p , n2.position))
 					{

@@ -124,5 +124,32 @@ namespace WSN_O_Track.Tests
 			z.romove_gap(g);
 			Assert.AreEqual(2, z.image[72 * z.xmax + 72].type);
 		}
+
+		[Test]
+		public void BorderFrameIsTheFirstColumn()
+		{
+			Zone z = MakeZone(10, 50, 40, 50);
+			z.load_Image(g);
+			z.load_Border(g);
+
+			Assert.AreEqual(1, z.image[50 * z.xmax].type);
+			Assert.AreEqual(2, z.image[50 * z.xmax + 1].type);
+		}
+
+		[Test]
+		public void SkeletonPixelOnANodeTakesThatNode()
+		{
+			Zone z = MakeZone(40, 40, 200, 40);
+			z.load_Image(g);
+			z.load_Border(g);
+			z.romove_gap(g);
+			z.clear_image();
+			z.load_Border(g);
+			z.load_Skeleton(g);
+
+			Assert.AreEqual(1, z.skeleton.Count);
+			Assert.AreEqual(new Point(40, 40), ((ImagePoint)z.skeleton[0]).position);
+			Assert.AreEqual(1, ((Node)z.skeleton_Nodes[0]).id);
+		}
 	}
 }
