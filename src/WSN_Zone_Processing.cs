@@ -351,7 +351,7 @@ namespace WSN_O_Track
 			// 
 			this.menuItem30.Index = 2;
 			this.menuItem30.Text = "Support Node-Node Communication";
-			this.menuItem30.Popup += new System.EventHandler(this.menuItem30_Popup);
+			this.menuItem10.Popup += new System.EventHandler(this.menuItem30_Popup);
 			this.menuItem30.Click += new System.EventHandler(this.menuItem30_Click);
 			// 
 			// menuItem14

@@ -575,6 +575,7 @@ namespace WSN_O_Track
 			Font textFont = new Font(new FontFamily("Verdana"), 10, style);
 			skeleton.Clear();
 			skeleton_Nodes.Clear();
+			optimal_border.Clear();
 			g.Clear(Color.White);
 			g.DrawString("Assigning code value....", textFont, br, 0, 0);
 			assign_coding_value();

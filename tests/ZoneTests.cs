@@ -71,6 +71,17 @@ namespace WSN_O_Track.Tests
 		}
 
 		[Test]
+		public void ProcessingAgainForgetsARemovedNode()
+		{
+			Zone z = MakeZone(40, 40, 80, 40, 120, 40, 40, 80, 80, 80, 120, 80, 40, 120, 80, 120, 120, 120, 240, 40);
+			Process(z);
+			z.nodeArray.RemoveAt(9);
+			Process(z);
+
+			Assert.AreEqual(8, z.border_Nodes.Count);
+		}
+
+		[Test]
 		public void NodeNodeSupportRoutesTheSkeletonToTheBase()
 		{
 			Zone z = MakeZone(40, 40, 80, 40, 120, 40, 160, 40, 200, 40, 240, 40);
