@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using NUnit.Framework;
-using WSN_O_Track;
 
 namespace WSN_O_Track.Tests
 {
@@ -40,7 +39,7 @@ namespace WSN_O_Track.Tests
 		}
 
 		// Follows f_id from n; true when the chain ends at the base node.
-		private bool ReachesBase(Zone z, Node n, ArrayList nodes)
+		private bool ReachesBase(Node n, ArrayList nodes)
 		{
 			for (int hops = 0; hops <= nodes.Count; hops++)
 			{
@@ -65,7 +64,7 @@ namespace WSN_O_Track.Tests
 
 			Assert.AreEqual(1, z.image[40 * z.xmax + 40].node_id);
 			foreach (Node n in z.area_Nodes)
-				Assert.IsTrue(ReachesBase(z, n, z.area_Nodes), "node " + n.id);
+				Assert.IsTrue(ReachesBase(n, z.area_Nodes), "node " + n.id);
 			Assert.AreEqual("Total 9 sensor nodes in area (151,151). 9 nodes are deployed, in which, 8 nodes are ON. Base station = "
 				+ z.base_node.id + ".", z.statistic());
 		}
@@ -91,9 +90,9 @@ namespace WSN_O_Track.Tests
 			Assert.Greater(z.skeleton_Nodes.Count, 1);
 			Assert.Contains(z.base_node, z.skeleton_Nodes);
 			foreach (Node n in z.skeleton_Nodes)
-				Assert.IsTrue(ReachesBase(z, n, z.skeleton_Nodes), "skeleton node " + n.id);
+				Assert.IsTrue(ReachesBase(n, z.skeleton_Nodes), "skeleton node " + n.id);
 			foreach (Node n in z.area_Nodes)
-				Assert.IsTrue(ReachesBase(z, n, z.area_Nodes), "node " + n.id);
+				Assert.IsTrue(ReachesBase(n, z.area_Nodes), "node " + n.id);
 		}
 
 		[Test]
@@ -151,12 +150,7 @@ namespace WSN_O_Track.Tests
 		public void SkeletonPixelOnANodeTakesThatNode()
 		{
 			Zone z = MakeZone(40, 40, 200, 40);
-			z.load_Image(g);
-			z.load_Border(g);
-			z.romove_gap(g);
-			z.clear_image();
-			z.load_Border(g);
-			z.load_Skeleton(g);
+			Process(z);
 
 			Assert.AreEqual(1, z.skeleton.Count);
 			Assert.AreEqual(new Point(40, 40), ((ImagePoint)z.skeleton[0]).position);
