@@ -15,9 +15,6 @@ namespace WSN_O_Track
 		/// </summary>
 		public int array_id, type, node_id, coding_value, cluster_value, border_cluster_value, fa_id;
 
-		public ImagePoint()
-		{}
-
 		public void drawImagePoint(Graphics g)
 		{
 			if (type == 1)

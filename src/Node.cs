@@ -19,9 +19,6 @@ namespace WSN_O_Track
 		public int occupation, f_id, back_father, cluster_value;
 		public bool base_node = false;
 
-		public Node()
-		{}
-
 		public void setValue(int id, int x, int y, int sensing_radius, int communication_radius, int energy, int occupation, int f_id)
 		{
 			this.id = id;
