@@ -752,6 +752,7 @@ namespace WSN_O_Track
 		{
 			Graphics g= this.CreateGraphics();
 			
+			this.storageFile="";
 			this.Z= new Zone();
 			this.available_ID=1;
 			this.processed=false;
@@ -928,6 +929,7 @@ namespace WSN_O_Track
 			{
 				Graphics g= this.CreateGraphics();
 
+					this.storageFile="";
 					this.Z= new Zone();
 					this.processed=false;
 					edit_mode=true;
