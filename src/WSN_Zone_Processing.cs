@@ -454,6 +454,7 @@ namespace WSN_O_Track
 				
 				
 			}
+			g.Dispose();
 		}
 
 		private void reDraw()
@@ -464,7 +465,7 @@ namespace WSN_O_Track
 			{
 				aNode.drawNode(g);
 			}
-
+			g.Dispose();
 		}
 
 		
@@ -489,6 +490,8 @@ namespace WSN_O_Track
 					node_communication_radius=System.Convert.ToInt16(n.txt_Communication_Radius.Text);
 					changeFlag=true;
 				}
+				if (node_energy!=System.Convert.ToInt32(n.txt_Energy.Text))
+					changeFlag=true;
                 node_energy=System.Convert.ToInt32(n.txt_Energy.Text);
 				
 			}
@@ -512,6 +515,7 @@ namespace WSN_O_Track
 					Z.load_Border(g);
 					Z.load_Skeleton(g);
 					Z.assign_task(g);
+					Z.border_optimum(g);
 					g.Clear(Color.White);
 					foreach(ImagePoint aPoint in Z.image)
 					{
@@ -632,6 +636,7 @@ namespace WSN_O_Track
 					Z.load_Border(g);
 					Z.load_Skeleton(g);
 					Z.assign_task(g);
+					Z.border_optimum(g);
 					g.Clear(Color.White);
 					foreach(ImagePoint aPoint in Z.image)
 					{
@@ -808,7 +813,8 @@ namespace WSN_O_Track
 			this.openFileDialog1.Filter = 
 				"Zone files (*.zn)|*.zn|" +
 				"All files (*.*)|*.*" ;
-			this.openFileDialog1.ShowDialog();
+			if (this.openFileDialog1.ShowDialog()!=DialogResult.OK)
+				return;
 			string storageFile_old=this.openFileDialog1.FileName;
 			Graphics g= this.CreateGraphics();
 			if (storageFile_old!="")
@@ -821,12 +827,13 @@ namespace WSN_O_Track
 						this.edit_mode=true;
 						Stream openFileStream =  File.Open(storageFile,FileMode.Open);
 						BinaryFormatter deserializer = new BinaryFormatter();
+						deserializer.Binder = new Zone_Binder();
 						try 
 						{
 							Z =(Zone)deserializer.Deserialize(openFileStream);
 									
 						}
-						catch (SerializationException err) 
+						catch (Exception err) 
 						{
 							MessageBox.Show(err.ToString(),"Error Report - Open");
 							openFileStream.Close();
@@ -852,7 +859,8 @@ namespace WSN_O_Track
 				this.saveFileDialog1.Filter = 
 					"Zone files (*.zn)|*.zn|" +
 					"All files (*.*)|*.*" ;
-				this.saveFileDialog1.ShowDialog();
+				if (this.saveFileDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				this.storageFile=this.saveFileDialog1.FileName;
 				string [] empty= storageFile.Split('.');
 				if (storageFile!="" && empty.Length==1)
@@ -888,7 +896,8 @@ namespace WSN_O_Track
 			this.saveFileDialog1.Filter = 
 				"Zone files (*.zn)|*.zn|" +
 				"All files (*.*)|*.*" ;
-			this.saveFileDialog1.ShowDialog();
+			if (this.saveFileDialog1.ShowDialog()!=DialogResult.OK)
+				return;
 			temp=this.saveFileDialog1.FileName;
 			string [] empty= temp.Split('.');
 			if (temp!="" && empty.Length==1)
@@ -923,7 +932,8 @@ namespace WSN_O_Track
 			this.openFileDialog1.Filter = 
 				"Position files (*.txt)|*.txt|" +
 				"All files (*.*)|*.*" ;
-			this.openFileDialog1.ShowDialog();
+			if (this.openFileDialog1.ShowDialog()!=DialogResult.OK)
+				return;
 			temp=this.openFileDialog1.FileName.Replace('/','\\');
 			if (temp!="")
 			{
@@ -953,6 +963,7 @@ namespace WSN_O_Track
 							catch
 							{
 								MessageBox.Show("File format errors at line: "+s);
+								file.Close();
 								return;
 							}
 							Z.nodeArray.Add(aNode);
@@ -967,6 +978,7 @@ namespace WSN_O_Track
 							catch
 							{
 								MessageBox.Show("File format errors at line: "+s);
+								file.Close();
 								return;
 							}
 
@@ -981,6 +993,7 @@ namespace WSN_O_Track
 							catch
 							{
 								MessageBox.Show("File format errors at line: "+s);
+								file.Close();
 								return;
 							}
 						}
@@ -1132,7 +1145,8 @@ namespace WSN_O_Track
 				
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
-				folderBrowserDialog1.ShowDialog();
+				if (folderBrowserDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
@@ -1249,7 +1263,8 @@ namespace WSN_O_Track
 			{
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
-				folderBrowserDialog1.ShowDialog();
+				if (folderBrowserDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
@@ -1343,7 +1358,8 @@ namespace WSN_O_Track
 			{
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
-				folderBrowserDialog1.ShowDialog();
+				if (folderBrowserDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
@@ -1456,7 +1472,8 @@ namespace WSN_O_Track
 
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
-				folderBrowserDialog1.ShowDialog();
+				if (folderBrowserDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
@@ -1565,7 +1582,8 @@ namespace WSN_O_Track
 
 				string directoryPath="";
 				folderBrowserDialog1.Description="Select Simulation Folder";
-				folderBrowserDialog1.ShowDialog();
+				if (folderBrowserDialog1.ShowDialog()!=DialogResult.OK)
+					return;
 				directoryPath=folderBrowserDialog1.SelectedPath.Replace('/','\\');
 				if(directoryPath!="")
 				{
@@ -1623,9 +1641,9 @@ namespace WSN_O_Track
 						sw.WriteLine("");	
 						sw.WriteLine("WSN.FILE_NETWORK_POS = \""+directoryPath+"\\n"+this.Z.nodeArray.Count +"_network.txt\"");
 						sw.WriteLine("WSN.FILE_MOV = \""+upper+"\\Paths\\path_"+counter+".txt\"");
-						sw.WriteLine("WSN.FILE_ENERGY= \""+upper+"\\Results\\n"+this.Z.nodeArray.Count +"_p"+counter+"\\OCO_Shortest_energy.txt\"");
-						sw.WriteLine("WSN.FILE_TRACE = \""+upper+"\\Results\\n"+this.Z.nodeArray.Count +"_p"+counter+"\\OCO_Shortest_trace.txt\"");	
-						sw.WriteLine("WSN.FILE_LIVING_TIME = \""+upper+"\\Results\\n"+this.Z.nodeArray.Count +"_p"+counter+"\\OCO_Shortest_living_time.txt\"");
+						sw.WriteLine("WSN.FILE_ENERGY= \""+upper+"\\Results\\n"+this.Z.nodeArray.Count +"_p"+counter+"\\OCO_Shortest_reorganization_energy.txt\"");
+						sw.WriteLine("WSN.FILE_TRACE = \""+upper+"\\Results\\n"+this.Z.nodeArray.Count +"_p"+counter+"\\OCO_Shortest_reorganization_trace.txt\"");	
+						sw.WriteLine("WSN.FILE_LIVING_TIME = \""+upper+"\\Results\\n"+this.Z.nodeArray.Count +"_p"+counter+"\\OCO_Shortest_reorganization_living_time.txt\"");
 
 	
 						sw.Write("\n[Run 1]\n\nrandom = 324342\n");

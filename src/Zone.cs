@@ -1021,8 +1021,8 @@ namespace WSN_O_Track
 		/// </summary>
 		public void drawLink(Graphics g, Node source, Node destination)
 		{
-			Pen p = new Pen(Color.LimeGreen);
-			Pen p1 = new Pen(Color.Red);
+			Pen p = Pens.LimeGreen;
+			Pen p1 = Pens.Red;
 
 			float x = destination.position.X , y = destination.position.Y;
 			if (skeleton_Nodes.IndexOf(source) >= 0 && skeleton_Nodes.IndexOf(destination) >= 0)

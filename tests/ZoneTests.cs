@@ -100,14 +100,23 @@ namespace WSN_O_Track.Tests
 		{
 			Zone z = MakeZone(40, 40, 80, 40, 120, 40);
 			((Node)z.nodeArray[1]).id = 7;
+			Process(z);
 			MemoryStream stream = new MemoryStream();
 			new BinaryFormatter().Serialize(stream, z);
 			stream.Position = 0;
-			Zone opened = (Zone)new BinaryFormatter().Deserialize(stream);
+			BinaryFormatter deserializer = new BinaryFormatter();
+			deserializer.Binder = new Zone_Binder();
+			Zone opened = (Zone)deserializer.Deserialize(stream);
 
 			Assert.AreEqual(3, opened.nodeArray.Count);
 			Assert.AreEqual(new Point(80, 40), ((Node)opened.nodeArray[1]).position);
 			Assert.AreEqual(8, opened.getStartNodeId());
+
+			// A file that holds something other than a zone is refused before it is built.
+			stream = new MemoryStream();
+			new BinaryFormatter().Serialize(stream, new Hashtable());
+			stream.Position = 0;
+			Assert.Throws<System.Runtime.Serialization.SerializationException>(() => deserializer.Deserialize(stream));
 		}
 
 		[Test]
