@@ -421,11 +421,9 @@ namespace WSN_O_Track
 			Point MousePoint= new Point(e.X,e.Y);
 			Graphics g= this.CreateGraphics();
 
-			Pen whitePen= new Pen(Brushes.White);
 			if (e.Button==MouseButtons.Left)
 			{
 				Node newNode= new Node();
-				newNode.setValue(0,40,40,node_sensing_radius,node_communication_radius,100,0,0);
 				newNode.setValue(available_ID,e.X,e.Y,node_sensing_radius,node_communication_radius,node_energy,0,0);
 				available_ID++;
 					Z.nodeArray.Add(newNode);
@@ -816,7 +814,6 @@ namespace WSN_O_Track
 			if (this.openFileDialog1.ShowDialog()!=DialogResult.OK)
 				return;
 			string storageFile_old=this.openFileDialog1.FileName;
-			Graphics g= this.CreateGraphics();
 			if (storageFile_old!="")
 			{
 					if(storageFile_old!=storageFile)
@@ -1258,7 +1255,6 @@ namespace WSN_O_Track
 
 		private void menuItem31_Click(object sender, System.EventArgs e)
 		{
-			Graphics g= this.CreateGraphics();
 			if(this.processed)
 			{
 				string directoryPath="";
@@ -1353,7 +1349,6 @@ namespace WSN_O_Track
 
 		private void menuItem32_Click(object sender, System.EventArgs e)
 		{
-			Graphics g= this.CreateGraphics();
 			if(this.processed)
 			{
 				string directoryPath="";

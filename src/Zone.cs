@@ -527,7 +527,6 @@ namespace WSN_O_Track
 		{
 			ArrayList neighbor =new ArrayList();
 			bool skeleton_point = false;
-			Node n1 = new Node();
 			for (int i = 0; i < xmax * ymax; i++)
 			{
 				if (image[i].coding_value > 1)
@@ -806,7 +805,6 @@ namespace WSN_O_Track
 
 			if (breakL)
 			{
-				Node n1 = new Node();
 				// Walks f_id back from the reached node, adding each node on the path to the
 				// backbone and relabelling it into the reached cluster.
 				while (goal > 0)
@@ -1140,16 +1138,10 @@ namespace WSN_O_Track
 		{
 			bool out_of_node_land;
 			Node close_node = new Node();
-			ArrayList  old_border_Nodes = new ArrayList();
-
-			SolidBrush br = new SolidBrush(Color.Black);
-			FontStyle style = new FontStyle();
-			Font textFont = new Font(new FontFamily("Verdana"), 10, style);
 
 			foreach (Node n in border_Nodes)
 			{
 				n.occupation = 4;
-				old_border_Nodes.Add(n.id);
 			}
 			border_Nodes.Clear();
 
