@@ -508,7 +508,7 @@ namespace WSN_O_Track
 				{
 					Z.load_Image(g);
 					Z.load_Border(g);
-					Z.romove_gap(g);
+					Z.remove_gap(g);
 					Z.clear_image();
 					Z.load_Border(g);
 					Z.load_Skeleton(g);
@@ -539,7 +539,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -564,7 +564,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -588,7 +588,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -629,7 +629,7 @@ namespace WSN_O_Track
 				{
 					Z.load_Image(g);
 					Z.load_Border(g);
-					Z.romove_gap(g);
+					Z.remove_gap(g);
 					Z.clear_image();
 					Z.load_Border(g);
 					Z.load_Skeleton(g);
@@ -652,7 +652,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -675,7 +675,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -694,7 +694,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -771,7 +771,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -1053,7 +1053,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);
@@ -1096,7 +1096,7 @@ namespace WSN_O_Track
 			{
 				Z.load_Image(g);
 				Z.load_Border(g);
-				Z.romove_gap(g);
+				Z.remove_gap(g);
 				Z.clear_image();
 				Z.load_Border(g);
 				Z.load_Skeleton(g);

@@ -851,7 +851,7 @@ namespace WSN_O_Track
 		/// Groups 8-connected border pixels. Groups of at most gap_removal_level pixels are
 		/// flood-filled together with every reachable type 0 or 1 pixel as covered area (type 2).
 		/// </summary>
-		public void romove_gap(Graphics g)
+		public void remove_gap(Graphics g)
 		{
 			SolidBrush br = new SolidBrush(Color.Black);
 			FontStyle style = new FontStyle();

@@ -30,7 +30,7 @@ namespace WSN_O_Track.Tests
 		{
 			z.load_Image(g);
 			z.load_Border(g);
-			z.romove_gap(g);
+			z.remove_gap(g);
 			z.clear_image();
 			z.load_Border(g);
 			z.load_Skeleton(g);
@@ -127,7 +127,7 @@ namespace WSN_O_Track.Tests
 			z.load_Image(g);
 			Assert.AreEqual(0, z.image[72 * z.xmax + 71].type);
 			z.load_Border(g);
-			z.romove_gap(g);
+			z.remove_gap(g);
 			Assert.AreEqual(2, z.image[72 * z.xmax + 71].type);
 
 			// A five-pixel hole at (72, 72) has eight border pixels: kept at gap size 5,
@@ -135,12 +135,12 @@ namespace WSN_O_Track.Tests
 			z = MakeZone(50, 50, 94, 50, 50, 94, 94, 94);
 			z.load_Image(g);
 			z.load_Border(g);
-			z.romove_gap(g);
+			z.remove_gap(g);
 			Assert.AreEqual(0, z.image[72 * z.xmax + 72].type);
 			z.gap_removal_level = 10;
 			z.load_Image(g);
 			z.load_Border(g);
-			z.romove_gap(g);
+			z.remove_gap(g);
 			Assert.AreEqual(2, z.image[72 * z.xmax + 72].type);
 		}
 
