@@ -813,12 +813,12 @@ namespace WSN_O_Track
 				"All files (*.*)|*.*" ;
 			if (this.openFileDialog1.ShowDialog()!=DialogResult.OK)
 				return;
-			string storageFile_old=this.openFileDialog1.FileName;
-			if (storageFile_old!="")
+			string storageFile_new=this.openFileDialog1.FileName;
+			if (storageFile_new!="")
 			{
-					if(storageFile_old!=storageFile)
+					if(storageFile_new!=storageFile)
 					{
-						this.storageFile=storageFile_old;
+						this.storageFile=storageFile_new;
 						Z= new Zone();
 						this.processed=false;
 						this.edit_mode=true;
@@ -859,8 +859,8 @@ namespace WSN_O_Track
 				if (this.saveFileDialog1.ShowDialog()!=DialogResult.OK)
 					return;
 				this.storageFile=this.saveFileDialog1.FileName;
-				string [] empty= storageFile.Split('.');
-				if (storageFile!="" && empty.Length==1)
+				string [] name_parts= storageFile.Split('.');
+				if (storageFile!="" && name_parts.Length==1)
 					storageFile+=".zn";
 				
 			}
@@ -896,8 +896,8 @@ namespace WSN_O_Track
 			if (this.saveFileDialog1.ShowDialog()!=DialogResult.OK)
 				return;
 			temp=this.saveFileDialog1.FileName;
-			string [] empty= temp.Split('.');
-			if (temp!="" && empty.Length==1)
+			string [] name_parts= temp.Split('.');
+			if (temp!="" && name_parts.Length==1)
 				temp+=".zn";
 			
 			if (temp!="" && storageFile!=temp)
