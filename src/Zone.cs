@@ -69,20 +69,20 @@ namespace WSN_O_Track
 		/// </summary>
 		public void pre_Load_Image()
 		{
-			bool out_of_node_land = false;
+			bool in_node_land = false;
 			foreach (Node n in nodeArray)
 			{
-				out_of_node_land = false;
+				in_node_land = false;
 				foreach (Node n1 in area_Nodes)
 				{
 					if (n1.is_Sensing_Boundary(n.position))		
 					{
 						area_Nodes.Add(n);
-						out_of_node_land = true;
+						in_node_land = true;
 						break;
 					}
 				}
-				if (out_of_node_land == false)
+				if (in_node_land == false)
 				{
 					area_Nodes.Add(n);
 					n.occupation = 4;
@@ -101,7 +101,7 @@ namespace WSN_O_Track
 			area_Nodes.Clear();
 			pre_Load_Image();
 			image_load = true;
-			bool out_of_node_land = false;
+			bool in_node_land = false;
 			
 			SolidBrush br = new SolidBrush(Color.Black);
 			FontStyle style = new FontStyle();
@@ -120,7 +120,7 @@ namespace WSN_O_Track
 				ip.position.X = i % xmax;
 				ip.position.Y = i / xmax;
 				ip.array_id = i;
-				out_of_node_land = false;
+				in_node_land = false;
 				// Nodes already in area_Nodes are checked first. Only when none covers the pixel
 				// is the full node list searched, and the covering node is added to area_Nodes
 				// with occupation 4.
@@ -130,13 +130,13 @@ namespace WSN_O_Track
 						{
 							ip.type = 2;
 							ip.node_id = n.id;
-							out_of_node_land = true;
+							in_node_land = true;
 							break;
 						}
 				}
 				// A pixel no node covers keeps type 0, which later steps read as outside the
 				// field.
-				if (!out_of_node_land)
+				if (!in_node_land)
 				{
 					foreach (Node n in nodeArray)
 					{	
@@ -1136,7 +1136,7 @@ namespace WSN_O_Track
 		/// </summary>
 		public void border_optimum(Graphics g)
 		{
-			bool out_of_node_land;
+			bool in_node_land;
 			Node close_node = new Node();
 
 			foreach (Node n in border_Nodes)
@@ -1147,16 +1147,16 @@ namespace WSN_O_Track
 
 			foreach (ImagePoint p in optimal_border)
 			{
-				out_of_node_land = false;
+				in_node_land = false;
 				foreach (Node n2 in border_Nodes)
 				{
 					if (n2.is_Sensing_Boundary(p.position))
 					{
-						out_of_node_land = true;
+						in_node_land = true;
 						break;
 					}
 				}
-				if (!out_of_node_land)
+				if (!in_node_land)
 				{
 					close_node = closest_node(p.position);
 					close_node.occupation = 1;
