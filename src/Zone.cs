@@ -1054,7 +1054,7 @@ namespace WSN_O_Track
 			FontStyle style = new FontStyle();
 			Font textFont = new Font(new FontFamily("Verdana"), 10, style);
 			
-			int last_op = 0;
+			int base_id = 0;
 			int back_id;
 			foreach (Node n in area_Nodes)
 			{
@@ -1070,7 +1070,7 @@ namespace WSN_O_Track
 							{
 								g.Clear(Color.White);
 								g.DrawString("Checking path of node " + n.id.ToString() + "..... Success!!!", textFont, br, 0, 0);
-								last_op = n2.id;
+								base_id = n2.id;
 							}
 
 							break;
@@ -1079,7 +1079,7 @@ namespace WSN_O_Track
 				}
 			}
 			g.Clear(Color.White);
-			g.DrawString("BASE = " + last_op.ToString() + ". All sub-routes are very GOOD.", textFont, br, 0, 0);
+			g.DrawString("BASE = " + base_id.ToString() + ". All sub-routes are very GOOD.", textFont, br, 0, 0);
 		}
 
 		public void check_main_route(Graphics g)
@@ -1087,7 +1087,7 @@ namespace WSN_O_Track
 			SolidBrush br = new SolidBrush(Color.Black);
 			FontStyle style = new FontStyle();
 			Font textFont = new Font(new FontFamily("Verdana"), 10, style);
-			int last_op = 0;
+			int base_id = 0;
 			int back_id;
 			foreach (Node n in skeleton_Nodes)
 			{
@@ -1103,7 +1103,7 @@ namespace WSN_O_Track
 							{
 								g.Clear(Color.White);
 								g.DrawString("Checking path of node " + n.id.ToString() + "..... Success!!!", textFont, br, 0, 0);
-								last_op = n2.id;
+								base_id = n2.id;
 							}
 							break;
 						}
@@ -1111,7 +1111,7 @@ namespace WSN_O_Track
 				}
 			}
 			g.Clear(Color.White);
-			g.DrawString("BASE = " + last_op.ToString() + ". The main-route is very GOOD.", textFont, br, 0, 0);
+			g.DrawString("BASE = " + base_id.ToString() + ". The main-route is very GOOD.", textFont, br, 0, 0);
 		}
 		/// <summary>
 		/// Base id reads 0 when no deployed node carries the base flag.
